@@ -27,14 +27,15 @@ public class Inimigo1_Rev0 : MonoBehaviour {
 		
 		if(Olhou){
 			TempoTiro -= Time.deltaTime;	
-			// The timer is reset after the first spawn, so each cycle fires a single shot from
-			// PosTiro[0].
+			// Each cycle fires one shot from every muzzle, then the timer is reset.
 			for(int i = 0; i < PosTiro.Length; i++){
 				if(TempoTiro<0){
 
 					Instantiate(TiroPrefab,new Vector3(PosTiro[i].transform.position.x, PosTiro[i].transform.position.y, 0), transform.rotation);
-					TempoTiro = AtrasoTiro;
 				}	
+			}
+			if(TempoTiro<0){
+				TempoTiro = AtrasoTiro;
 			}
 		}		
 	}
