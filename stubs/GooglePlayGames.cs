@@ -26,10 +26,21 @@ namespace GooglePlayGames
 		public void IncrementAchievement(string achievementID, int steps, Action<bool> callback)
 		{
 			passos[achievementID] = (passos.TryGetValue(achievementID, out int n) ? n : 0) + steps;
+			Debug.Log("Play Games: " + achievementID + " +" + steps);
 			callback(true);
 		}
-		public void ReportProgress(string achievementID, double progress, Action<bool> callback) { progresso[achievementID] = progress; callback(true); }
-		public void ReportScore(long score, string board, Action<bool> callback) { pontuacoes.Add(new KeyValuePair<string, long>(board, score)); callback(true); }
+		public void ReportProgress(string achievementID, double progress, Action<bool> callback)
+		{
+			progresso[achievementID] = progress;
+			Debug.Log("Play Games: " + achievementID + " " + progress + "%");
+			callback(true);
+		}
+		public void ReportScore(long score, string board, Action<bool> callback)
+		{
+			pontuacoes.Add(new KeyValuePair<string, long>(board, score));
+			Debug.Log("Play Games: " + board + " " + score);
+			callback(true);
+		}
 	}
 }
 
@@ -83,6 +94,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
 			SavedGame jogo = (SavedGame)metadata;
 			jogo.dados = updatedBinaryData;
 			jogo.TotalTimePlayed = updateForMetadata.tempoJogado;
+			Debug.Log("Play Games: jogo salvo na nuvem, " + updatedBinaryData.Length + " bytes");
 			callback(SavedGameRequestStatus.Success, metadata);
 		}
 	}
