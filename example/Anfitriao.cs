@@ -71,10 +71,18 @@ public static class Anfitriao
 	{
 		string estado = "[" + Application.loadedLevelName + "] pausado=" + (Pause.Pausado ? "sim" : "não") + " dinheiro=" + Pontos.Dinheiro + " cristais=" + Pontos.Cristais;
 		GameObject muro = GameObject.FindWithTag("Muro");
-		if (muro != null) estado += " base=" + muro.GetComponent<QuartelGeneral_Rev0>().HP + "/" + muro.GetComponent<QuartelGeneral_Rev0>().HP_max;
+		if (muro != null)
+		{
+			QuartelGeneral_Rev0 quartel = muro.GetComponent<QuartelGeneral_Rev0>();
+			estado += " base=" + quartel.HP + "/" + quartel.HP_max;
+		}
 		GameObject ondas = GameObject.FindWithTag("Wave");
-		if (ondas != null) estado += " onda=" + ondas.GetComponent<GerenciadorWaves>().HordaAtual + "/" + ondas.GetComponent<GerenciadorWaves>().NumeroDeHordas + " vivos=" + ondas.GetComponent<GerenciadorWaves>().QntInimVivos;
-		return estado + " painéis=" + string.Join(",", Jogador.Objetos.Where(go => go.GetComponent<CanvasGroup>() != null && go.GetComponent<CanvasGroup>().alpha > 0 && go.GetComponent<CanvasGroup>().blocksRaycasts).Select(go => go.name));
+		if (ondas != null)
+		{
+			GerenciadorWaves waves = ondas.GetComponent<GerenciadorWaves>();
+			estado += " onda=" + waves.HordaAtual + "/" + waves.NumeroDeHordas + " vivos=" + waves.QntInimVivos;
+		}
+		return estado + " painéis=" + string.Join(",", Jogador.Objetos.Where(go => go.GetComponent<CanvasGroup>() && go.GetComponent<CanvasGroup>().alpha > 0 && go.GetComponent<CanvasGroup>().blocksRaycasts).Select(go => go.name));
 	}
 
 	static string Mostra(string caminho)

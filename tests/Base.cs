@@ -64,6 +64,25 @@ public abstract class Base : IDisposable
 		Roda(Anfitriao.Passo);
 	}
 
+	protected static GerenciadorWaves Ondas { get { return Em<GerenciadorWaves>("GerenciadorWaves"); } }
+	protected static QuartelGeneral_Rev0 Quartel { get { return GameObject.FindWithTag("Muro").GetComponent<QuartelGeneral_Rev0>(); } }
+
+	/// <summary>A stage in play with no waves and no cannon, for one enemy or tower at a time.</summary>
+	protected static void Calmo()
+	{
+		Joga();
+		Ondas.NumeroDeHordas = 0;
+		UnityEngine.Object.Destroy(GameObject.Find("Canhao(Clone)"));
+		Roda(Anfitriao.Passo);
+	}
+
+	protected static GameObject Parado(GameObject prefab, float x, float y)
+	{
+		GameObject inimigo = Coloca(prefab, x, y);
+		inimigo.GetComponent<IA_Inimigo>().velocidade = 0;
+		return inimigo;
+	}
+
 	/// <summary>Puts a copy of the prefab in the scene, as the scene's spawner does.</summary>
 	protected static GameObject Coloca(GameObject prefab, float x, float y)
 	{

@@ -10,25 +10,6 @@ using Xunit;
 /// <summary>One test a job of JOBS.md, through the scripts as the example's scenes join them.</summary>
 public class JobsTests : Base
 {
-	static GerenciadorWaves Ondas { get { return Em<GerenciadorWaves>("GerenciadorWaves"); } }
-	static QuartelGeneral_Rev0 Quartel { get { return GameObject.FindWithTag("Muro").GetComponent<QuartelGeneral_Rev0>(); } }
-
-	/// <summary>A stage in play with no waves and no cannon, for one enemy or tower at a time.</summary>
-	static void Calmo()
-	{
-		Joga();
-		Ondas.NumeroDeHordas = 0;
-		Object.Destroy(GameObject.Find("Canhao(Clone)"));
-		Roda(Anfitriao.Passo);
-	}
-
-	static GameObject Parado(GameObject prefab, float x, float y)
-	{
-		GameObject inimigo = Coloca(prefab, x, y);
-		inimigo.GetComponent<IA_Inimigo>().velocidade = 0;
-		return inimigo;
-	}
-
 	[Fact]
 	public void Exemplo_joga_as_linhas_digitadas()
 	{

@@ -8,7 +8,6 @@ using Xunit;
 /// <summary>The rules, branches and error paths the jobs rest on.</summary>
 public class RegrasTests : Base
 {
-	static GerenciadorWaves Ondas { get { return Em<GerenciadorWaves>("GerenciadorWaves"); } }
 	static Gerenciador Jogo { get { return Em<Gerenciador>("Gerenciador"); } }
 
 	[Theory]
@@ -21,7 +20,7 @@ public class RegrasTests : Base
 		Joga();
 		Toca("MenuSelectNivel/Hard", "Hard");
 		Pontos.Dinheiro = 300;
-		GameObject.FindWithTag("Muro").GetComponent<QuartelGeneral_Rev0>().HP = hp;
+		Quartel.HP = hp;
 		Jogo.PassaDeFase();
 		Assert.Equal(estrelas, GerenciadorFases.instance.NEstrelasHard[0]);
 		Assert.Equal(0, GerenciadorFases.instance.NEstrelas[0]);
@@ -37,7 +36,7 @@ public class RegrasTests : Base
 		Em<SalvaCarrega>("Gerenciador").SalvaProgresso();
 		PlayGamesPlatform.Instance.progresso.Clear();
 		Joga("20_fase");
-		GameObject.FindWithTag("Muro").GetComponent<QuartelGeneral_Rev0>().HP = 50;
+		Quartel.HP = 50;
 		Jogo.PassaDeFase();
 		Assert.Equal(3, GerenciadorFases.instance.NEstrelas[19]);
 		Assert.Equal("Estrelas3", Em<Image>("Canvas/PassouFase/Estrelas").sprite.name);
@@ -126,19 +125,14 @@ public class RegrasTests : Base
 	[Fact]
 	public void Inimigo_atira_de_cada_cano_e_so_o_primeiro_choque_paralisa()
 	{
-		Joga();
-		Ondas.NumeroDeHordas = 0;
-		Object.Destroy(GameObject.Find("Canhao(Clone)"));
-		Roda(Anfitriao.Passo);
-		GameObject helicoptero = Coloca(Ondas.Inimigos[1], -2, 1.5f);
-		IA_Inimigo ia = helicoptero.GetComponent<IA_Inimigo>();
-		ia.velocidade = 0;
+		Calmo();
+		GameObject helicoptero = Parado(Ondas.Inimigos[1], -2, 1.5f);
 		Roda(1.05f);
 		Assert.Equal(2, Quantos("TiroInimigo(Clone)"));
 		Object.Destroy(helicoptero);
 		GameObject tanque = Coloca(Ondas.Inimigos[0], 8, 0);
 		Roda(Anfitriao.Passo);
-		ia = tanque.GetComponent<IA_Inimigo>();
+		IA_Inimigo ia = tanque.GetComponent<IA_Inimigo>();
 		ia.Paralisa(1);
 		ia.Paralisa(1);
 		Assert.Equal(-0.3f, ia.velocidade, 3);
