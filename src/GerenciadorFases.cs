@@ -52,6 +52,7 @@ public class GerenciadorFases : MonoBehaviour {
 					if(GameObject.Find("Fase"+index + "/Estrelas") != null){
 						// NEstrelas ranges from 0 to 3, so imagem needs at least 4 sprites.
 						GameObject.Find("Fase"+index + "/Estrelas").GetComponent<UnityEngine.UI.Image>().sprite = imagem[NEstrelas[i]];					
+						GameObject.Find("Fase"+index + "/Estrelas").GetComponent<UnityEngine.UI.Image>().color = Color.white;
 					}
 				}
 				

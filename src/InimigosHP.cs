@@ -70,6 +70,7 @@ public class InimigosHP : MonoBehaviour {
 			 Instantiate (this.Explosao,transform.position,this.Explosao.transform.rotation);
 			 
 			 Destroy (gameObject);
+			 return;
 		 }
 		
 		// The probe sits 0.5 to the right, ahead of the enemy's walking direction, so contact is

@@ -53,7 +53,7 @@ public class Menu : MonoBehaviour {
 			if (MenuPassou.GetComponent<CanvasGroup>().alpha == 0 && MenuPerde.GetComponent<CanvasGroup>().alpha  == 0  && MenuSelect.GetComponent<CanvasGroup>().alpha  == 0) {
 					
 					//Coloca o painel de menu de pause em um estado
-					if(MenuPauseAberto == false){
+					if(GameObject.Find ("MenuPause").GetComponent<CanvasGroup>().alpha == 0){
 						MenuPauseAberto = true;
 						Pause.Pausado = true;
 						GameObject.Find ("MenuPause").GetComponent<CanvasGroup>().alpha				= 1;
@@ -74,9 +74,8 @@ public class Menu : MonoBehaviour {
 		
 		/// Carrega o level
 		if (carregando) {
-			// The returned enumerator is never started, so setting carregando does not load
-			// anything here.
-			CarregaComFade(nomeFasePub);
+			carregando = false;
+			StartCoroutine(CarregaComFade(nomeFasePub));
 		}		
 	}
 

@@ -10,6 +10,7 @@ public class TiroInimigo : MonoBehaviour {
 	public float VeloTiro = 10.0f;		//Velocidade do tiro
 	public float Forca = 1.0f;			//Quanto de dano o tiro faz na HP das paredes
 	public AudioClip SomTiro;			//Som do tiro
+	private bool Acertou;
 
 	void Start () {
 		//Tocar som do tiro
@@ -47,10 +48,10 @@ public class TiroInimigo : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other) {
 
 		//Se colidir com "Muro" (qualquer base inimiga), remove força na pw da base atingida
-		if (other.gameObject.tag == "Muro") {
+		if (other.gameObject.tag == "Muro" && !Acertou) {
 			// Enter and Stay both apply damage, so a shot spawned already overlapping a wall still
-			// hits; Destroy only takes effect at frame end, so one shot can register both calls in
-			// the same step.
+			// hits; Destroy only takes effect at frame end, so Acertou keeps the shot to one hit.
+			Acertou = true;
 			other.gameObject.GetComponent<QuartelGeneral_Rev0>().ExcluirHpPorTiro(Forca);
 			Destroy(this.gameObject);
 		}
@@ -70,7 +71,8 @@ public class TiroInimigo : MonoBehaviour {
 	void OnTriggerStay2D(Collider2D other) {
 		
 		//Se colidir com "Muro" (qualquer base inimiga), remove força na pw da base atingida
-		if (other.gameObject.tag == "Muro") {
+		if (other.gameObject.tag == "Muro" && !Acertou) {
+			Acertou = true;
 			other.gameObject.GetComponent<QuartelGeneral_Rev0>().ExcluirHpPorTiro(Forca);
 			Destroy(this.gameObject);
 		}

@@ -11,6 +11,8 @@ public class Tiro_laser : MonoBehaviour {
 	public float DeslocExp = 0;
 	public float forca = 1.0f;
 	public float duracao = 0.3f;
+	// Destroy waits for the frame's end and the engine sends Exit on it, so Acertou keeps the laser to one hit.
+	private bool Acertou;
 
 
 	// Use this for initialization
@@ -40,7 +42,8 @@ public class Tiro_laser : MonoBehaviour {
 	//Checar quais gameObjects estão em trigger com o tiro do laser para o cálculo de dano / remover vida quando for o caso
 	void OnTriggerEnter2D (Collider2D other){
 		//Checar se está colidindo com inimigo, se sim, aplica o dano no inimigo
-		if(other.CompareTag("Inimigo")){
+		if(other.CompareTag("Inimigo") && !Acertou){
+			Acertou = true;
 			// Objects tagged "Inimigo" must have InimigosHP. The explosion is offset along world x
 			// by DeslocExp, e.g. 0.5 puts it half a unit to the right.
 			other.gameObject.GetComponent<InimigosHP>().ExcluirHP(forca);
@@ -59,9 +62,8 @@ public class Tiro_laser : MonoBehaviour {
 	//Checar quais gameObjects estão em trigger com o tiro laser para o cálculo de dano / remover vida quando for o caso
 	void OnTriggerStay2D (Collider2D other){
 
-		if(other.CompareTag("Inimigo")){
-			// Stay repeats the hit for an enemy that was already inside the trigger when the laser
-			// spawned.
+		if(other.CompareTag("Inimigo") && !Acertou){
+			Acertou = true;
 			other.gameObject.GetComponent<InimigosHP>().ExcluirHP(forca);	
 			if(explosao!=null)
 			{
@@ -75,10 +77,8 @@ public class Tiro_laser : MonoBehaviour {
 	//Checar quais gameObjects estão em trigger com o tiro do laser para o cálculo de dano / remover vida quando for o caso
 	void OnTriggerExit2D (Collider2D other){
 		
-		if(other.gameObject.tag=="Inimigo"){
+		if(other.gameObject.tag=="Inimigo" && !Acertou){
 
-			// Exit also applies damage, so an enemy leaving the trigger before the laser expires
-			// is still hit once more.
 			other.gameObject.GetComponent<InimigosHP>().ExcluirHP(forca);
 			
 			Destroy(this.gameObject);

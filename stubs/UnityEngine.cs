@@ -553,7 +553,8 @@ namespace UnityEngine
 			if (!rotinas.Contains(r)) rotinas.Add(r);
 		}
 
-		// Each frame, overlapping pairs where one is a trigger get Enter once, then Stay, then Exit when they part.
+		// Each frame, overlapping pairs where one is a trigger get Enter once, then Stay, then Exit when they part
+		// or one of them is destroyed, as the engine's Physics2D.callbacksOnDisable does by default.
 		static void Gatilhos()
 		{
 			Collider2D[] cs = Colisores().ToArray();
@@ -571,7 +572,7 @@ namespace UnityEngine
 			}
 			foreach ((Collider2D a, Collider2D b) in contatos)
 			{
-				if (agora.Contains((a, b)) || !a || !b) continue;
+				if (agora.Contains((a, b))) continue;
 				Chama(a.gameObject, "OnTriggerExit2D", b);
 				Chama(b.gameObject, "OnTriggerExit2D", a);
 			}

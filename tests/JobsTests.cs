@@ -45,6 +45,12 @@ public class JobsTests : Base
 		Roda(0.6f);
 		Assert.Equal("3_fase", Application.loadedLevelName);
 		Cena("Menu");
+		Menu menu = Em<Menu>("Canvas");
+		menu.nomeFasePub = "Menu_Creditos";
+		menu.carregando = true;
+		Roda(0.6f);
+		Assert.Equal("Menu_Creditos", Application.loadedLevelName);
+		Cena("Menu");
 		foreach (string link in new[] { "AbreJogoPago", "AbreFace", "AbreDragonRings" }) Toca("Canvas", link);
 		Assert.Equal(3, Conta(log.ToString(), "abre https://"));
 		Toca("Canvas", "Sair");
@@ -229,6 +235,13 @@ public class JobsTests : Base
 		Assert.Equal(0, Ondas.QntInimVivos);
 		Assert.Equal(10, Pontos.Dinheiro);
 		Assert.Equal(2, Quantos("Explosao(Clone)"));
+		// Killed in the frame it reaches the base: it pays and is counted once, and the base takes nothing.
+		Ondas.QntInimVivos = 1;
+		InimigosHP ultimo = Parado(Ondas.Inimigos[1], -3.3f, 0).GetComponent<InimigosHP>();
+		Jogador.Quadro(Anfitriao.Passo, () => ultimo.ExcluirHP(ultimo.HP));
+		Assert.Equal(80, Quartel.HP);
+		Assert.Equal(0, Ondas.QntInimVivos);
+		Assert.True(Pontos.Dinheiro > 10);
 	}
 
 	[Fact]
