@@ -241,7 +241,7 @@ public class JobsTests : Base
 		Jogador.Quadro(Anfitriao.Passo, () => ultimo.ExcluirHP(ultimo.HP));
 		Assert.Equal(80, Quartel.HP);
 		Assert.Equal(0, Ondas.QntInimVivos);
-		Assert.True(Pontos.Dinheiro > 10);
+		Assert.Equal(20, Pontos.Dinheiro);
 	}
 
 	[Fact]
