@@ -40,7 +40,7 @@ public class IA_Inimigo : MonoBehaviour
 			Distancia = (transform.position - Caminho[index].transform.position);
 			DistanciaM = Vector3.Distance(transform.position, Caminho[index] .transform.position);	
 			AngleRad = Mathf.Atan2(transform .position.y - Caminho[index].transform.position.y , transform.position.x - Caminho[index].transform.position.x);	
-			AngleDeg = (180 / Mathf.PI) * AngleRad;			
+			AngleDeg = Mathf.Rad2Deg * AngleRad;			
 			// A waypoint counts as reached within 0.3 units. The last waypoint is never passed.
 			if(DistanciaM<0.3f && index < Caminho.Length-1){			
 				index++;

@@ -88,7 +88,7 @@ public class Tiro_missil : MonoBehaviour {
 				float AngRad = Mathf.Atan2(PosInimigo.y - transform.position.y, PosInimigo.x - transform.position.x);
 				
 				//Converter radianos para graus
-				float Theta = AngRad * 180 / Mathf.PI;
+				float Theta = AngRad * Mathf.Rad2Deg;
 				
 				//Rodar na direção do inimigo
 				transform.rotation = Quaternion.Euler(0, 0, Theta);
