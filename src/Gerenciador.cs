@@ -259,10 +259,10 @@ public class Gerenciador : MonoBehaviour
 	public void ChamaPropagandaInterna()
 	{		
 		canvasRef = GameObject.Find("Canvas");
-		GameObject TT = Instantiate(painelPropInterna, painelPropInterna.transform.position, painelPropInterna.transform.rotation) as GameObject;		
-		TT.transform.SetParent(canvasRef.transform);
+		GameObject PainelInstanciado = Instantiate(painelPropInterna, painelPropInterna.transform.position, painelPropInterna.transform.rotation) as GameObject;		
+		PainelInstanciado.transform.SetParent(canvasRef.transform);
 		// A zero offsetMax pins the panel's top-right corner to its parent's edges.
-		TT.GetComponent<RectTransform>().offsetMax = new Vector2(0,0);
+		PainelInstanciado.GetComponent<RectTransform>().offsetMax = new Vector2(0,0);
 	}
 	
 	/// <summary>

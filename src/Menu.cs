@@ -231,12 +231,12 @@ public class Menu : MonoBehaviour {
 		
 	}
 	
-	public void CarregaQqrCena(string _NC){
+	public void CarregaQqrCena(string _NomeCena){
 		
 		Pause.Pausado = false;
 		Time.timeScale = 1;
 		
-		StartCoroutine (CarregaComFade (_NC));
+		StartCoroutine (CarregaComFade (_NomeCena));
 		
 		GameObject.Find("Gerenciador").GetComponent<SalvaCarrega>().CarregaProgresso ();
 		
