@@ -86,7 +86,7 @@ public class IA_CanhaoAuxiliar : MonoBehaviour {
 				PosInimigo= InimigoMarcado.transform.position;
 				// Angle in degrees from the cannon to the target. A target straight above gives
 				// 90.
-				Angulo = (Mathf.Atan2((PosInimigo.y -transform.position.y), (this.PosInimigo.x - this.transform.position.x))*Mathf.Rad2Deg);
+				Angulo = Mathf.Atan2(PosInimigo.y - transform.position.y, PosInimigo.x - transform.position.x) * Mathf.Rad2Deg;
 				transform.rotation = Quaternion.Euler(0,0,Angulo);	
 				DisparaTiro();		
 			}	

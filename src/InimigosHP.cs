@@ -67,7 +67,7 @@ public class InimigosHP : MonoBehaviour {
 			 ScriptGerenciador.SomaDestruidos (terrestre);
 			 ScriptGerenciadorWaves.QntInimVivos--;
 			 
-			 Instantiate (this.Explosao,transform.position,this.Explosao.transform.rotation);
+			 Instantiate (Explosao,transform.position,Explosao.transform.rotation);
 			 
 			 Destroy (gameObject);
 			 return;

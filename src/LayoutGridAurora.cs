@@ -39,7 +39,7 @@ public class LayoutGridAurora : MonoBehaviour {
 		}
 		quant = transform.childCount;
 		// For example, 7 children in 3 columns gives 3 rows.
-		linhas = ((int)Mathf.Ceil((float)quant/(float)colunas));
+		linhas = (int)Mathf.Ceil((float)quant/colunas);
 		// Sizes are fractions of the parent. With no margins, 2 columns and spacing 0.1: (1 - 0.1)
 		// / 2 = 0.45 each.
 		tamX = ((1 - margemD - margemE - (colunas-1)*espacoX)/colunas);
