@@ -7,7 +7,7 @@ using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of JOBS.md, through the scripts as the example's scenes join them.</summary>
+/// <summary>A test for each thing the game does, through the scripts as the example's scenes join them.</summary>
 public class JobsTests : Base
 {
 	[Fact]
@@ -24,7 +24,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job01_Menu_vai_as_cenas_com_fade_e_volta_com_esc()
+	public void Menu_vai_as_cenas_com_fade_e_volta_com_esc()
 	{
 		Cena("Menu");
 		Roda(0.6f);
@@ -58,7 +58,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job02_Musica_do_menu_fica_uma_so_e_sai_na_fase()
+	public void Musica_do_menu_fica_uma_so_e_sai_na_fase()
 	{
 		Cena("Menu");
 		GameObject musica = GameObject.Find("MusicaMenu");
@@ -73,7 +73,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job03_Menu_de_fases_mostra_o_progresso_salvo()
+	public void Menu_de_fases_mostra_o_progresso_salvo()
 	{
 		Cena("Menu");
 		GerenciadorFases.instance.FaseLiberada[1] = true;
@@ -99,7 +99,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job04_Progresso_vai_ao_arquivo_e_volta()
+	public void Progresso_vai_ao_arquivo_e_volta()
 	{
 		Cena("Menu");
 		Pontos.Cristais = 42;
@@ -130,7 +130,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job05_Fase_comeca_pausada_e_escolhe_dificuldade()
+	public void Fase_comeca_pausada_e_escolhe_dificuldade()
 	{
 		Cena("1_fase");
 		Assert.True(Pause.Pausado);
@@ -160,7 +160,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job06_Ondas_crescem_e_a_ultima_limpa_a_fase()
+	public void Ondas_crescem_e_a_ultima_limpa_a_fase()
 	{
 		Joga();
 		Object.Destroy(GameObject.Find("Canhao(Clone)"));
@@ -181,7 +181,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job07_Inimigos_seguem_o_caminho_paralisam_e_atiram()
+	public void Inimigos_seguem_o_caminho_paralisam_e_atiram()
 	{
 		Calmo();
 		GameObject tanque = Coloca(Ondas.Inimigos[0], 8, 0);
@@ -206,7 +206,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job08_Inimigo_morto_paga_e_o_que_chega_explode()
+	public void Inimigo_morto_paga_e_o_que_chega_explode()
 	{
 		Calmo();
 		Gerenciador jogo = Em<Gerenciador>("Gerenciador");
@@ -245,7 +245,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job09_Base_sem_HP_abre_o_painel_de_derrota_uma_vez()
+	public void Base_sem_HP_abre_o_painel_de_derrota_uma_vez()
 	{
 		Joga();
 		Quartel.ExcluirHpPorTiro(60);
@@ -258,7 +258,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job10_Torre_se_arrasta_e_se_constroi_onde_ha_lugar()
+	public void Torre_se_arrasta_e_se_constroi_onde_ha_lugar()
 	{
 		Calmo();
 		Image botao = Em<Image>("Canvas/BotaoTorre1");
@@ -297,7 +297,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job11_Torres_miram_e_cada_tiro_acerta()
+	public void Torres_miram_e_cada_tiro_acerta()
 	{
 		Calmo();
 		GameObject[] torres = { GameObject.Find("InstanciadorTorre1").GetComponent<InstanciadorDeTorres>().TorrePrefab,
@@ -324,7 +324,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job12_Fase_limpa_paga_cristais_estrelas_e_salva()
+	public void Fase_limpa_paga_cristais_estrelas_e_salva()
 	{
 		Joga();
 		PlayGamesPlatform gp = PlayGamesPlatform.Instance;
@@ -357,7 +357,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job13_Som_de_vitoria_e_de_derrota_uma_vez()
+	public void Som_de_vitoria_e_de_derrota_uma_vez()
 	{
 		Joga();
 		Ondas.NumeroDeHordas = 1;
@@ -376,7 +376,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job14_Propaganda_interna_abre_o_link_e_fecha()
+	public void Propaganda_interna_abre_o_link_e_fecha()
 	{
 		Joga();
 		Gerenciador jogo = Em<Gerenciador>("Gerenciador");
@@ -390,7 +390,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job15_Pausa_abre_fecha_reinicia_e_tira_o_som()
+	public void Pausa_abre_fecha_reinicia_e_tira_o_som()
 	{
 		Cena("1_fase");
 		Jogador.Aperta(KeyCode.Escape);
@@ -425,7 +425,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job16_Depois_da_fase_segue_reinicia_volta_e_zera()
+	public void Depois_da_fase_segue_reinicia_volta_e_zera()
 	{
 		Joga("1_fase");
 		Toca("MenuSelectNivel", "ProximaFase");
@@ -454,7 +454,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job17_Loja_de_cristais_so_da_cristais_pagos()
+	public void Loja_de_cristais_so_da_cristais_pagos()
 	{
 		Cena("Menu_Loja");
 		Toca("Canvas/PainelCristais", "AbrePainel");
@@ -471,7 +471,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job18_Tutorial_passa_volta_e_fecha_no_comeco()
+	public void Tutorial_passa_volta_e_fecha_no_comeco()
 	{
 		Cena("Menu");
 		Tutorial tutorial = Em<Tutorial>("Tutorial");
@@ -497,7 +497,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job19_Grades_poem_os_filhos_em_linhas_e_colunas()
+	public void Grades_poem_os_filhos_em_linhas_e_colunas()
 	{
 		Cena("Menu");
 		RectTransform sair = Em<RectTransform>("Botoes/BotaoSair");
@@ -514,7 +514,7 @@ public class JobsTests : Base
 	}
 
 	[Fact]
-	public void Job20_Log_na_tela_acrescenta_linhas_e_cresce()
+	public void Log_na_tela_acrescenta_linhas_e_cresce()
 	{
 		Cena("Menu");
 		Toca("Canvas/DebugLog", "AddText", "um");
