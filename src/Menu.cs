@@ -18,9 +18,6 @@ public class Menu : MonoBehaviour {
 	public bool			carregando = false;
 	public string		nomeFasePub;
 	
-	//Controla estado do menu pause
-	private bool 		MenuPauseAberto;
-	
 	//Pega o indice da fase que o jogador está
 	private int ProxFase;
 	
@@ -54,14 +51,12 @@ public class Menu : MonoBehaviour {
 					
 					//Coloca o painel de menu de pause em um estado
 					if(GameObject.Find ("MenuPause").GetComponent<CanvasGroup>().alpha == 0){
-						MenuPauseAberto = true;
 						Pause.Pausado = true;
 						GameObject.Find ("MenuPause").GetComponent<CanvasGroup>().alpha				= 1;
 						GameObject.Find ("MenuPause").GetComponent<CanvasGroup>().blocksRaycasts 	= true;
 						GameObject.Find ("MenuPause").GetComponent<CanvasGroup>().interactable   	= true;
 						
 					}else {//Tira o menu de pause
-						MenuPauseAberto = false;
 						Pause.Pausado   = false;
 						GameObject.Find ("MenuPause").GetComponent<CanvasGroup>().alpha				= 0;
 						GameObject.Find ("MenuPause").GetComponent<CanvasGroup>().blocksRaycasts 	= false;
@@ -122,7 +117,6 @@ public class Menu : MonoBehaviour {
 	
 	//Abre o painel de pause
 	public void AbreMenuPause(){
-		MenuPauseAberto = true;
 		Pause.Pausado   = true;
 		GameObject.Find ("MenuPause").GetComponent<CanvasGroup>().alpha				= 1;
 		GameObject.Find ("MenuPause").GetComponent<CanvasGroup>().blocksRaycasts 	= true;
